@@ -1,0 +1,8 @@
+namespace CalvoNor
+{
+    public partial class prilavel_lib
+    {
+        // Callback receiver
+        public unsafe delegate int CallbackResponse(int eqid, ref DSHMSG rmsg);
+    }
+}
