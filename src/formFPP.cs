@@ -274,7 +274,11 @@ namespace CalvoNor
                 class_lib.err_beep();
                 return;
             }
-            set_fpp_info();
+            if (set_fpp_info() < 0)
+            {
+                class_lib.err_beep();
+                return;
+            }
 
             class_dgv.put_str_id_list(dgvList, ref row_list, edtID.Text.Trim(), edtName.Text.Trim(), ref id_count,
                                         id_list, name_list);
@@ -282,7 +286,7 @@ namespace CalvoNor
             f_menu.set_changed();
         }
 
-        private void set_fpp_info()
+        private int set_fpp_info()
         {
             int rsl;
             TFPP_INFO fpp_info = new TFPP_INFO();
@@ -297,7 +301,7 @@ namespace CalvoNor
             if (s_id == "" || s_id == "FPP_")
             {
                 MessageBox.Show("FPPIDを設定してください。");
-                return;
+                return -1;
             }
 
             s_name = edtName.Text.Trim();
@@ -350,7 +354,7 @@ namespace CalvoNor
                 if (rsl < 0)
                 {
                     MessageBox.Show("CCODEの設定に失敗しました。 " + (i + 1).ToString() + "番目");
-                    return;
+                    return -1;
                 }
 
                 for (int j = 0; j < ppara_count; j++)
@@ -359,7 +363,7 @@ namespace CalvoNor
                     if (rsl < 0)
                     {
                         MessageBox.Show("Parameterの設定に失敗しました。 " + "CCODE " + (i + 1).ToString() + "番目 PARA " + (j + 1).ToString() + "番目");
-                        return;
+                        return -1;
                     }
                 }
             }
@@ -371,6 +375,7 @@ namespace CalvoNor
             {
                 MessageBox.Show("FPP情報の設定に失敗しました。");
             }
+            return rsl;
         }
 
         //妥当性チェック

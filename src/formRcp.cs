@@ -237,7 +237,11 @@ namespace CalvoNor
                 return;
             }
 
-            set_rcp_info();
+            if (set_rcp_info() < 0)
+            {
+                class_lib.err_beep();
+                return;
+            }
             // This updates the list row for the entered ID and may change row_list and id_count.
             class_dgv.put_str_id_list(dgvList, ref row_list, edtID.Text.Trim(), edtName.Text.Trim(), ref id_count, id_list, name_list);
 
@@ -245,7 +249,7 @@ namespace CalvoNor
             f_menu.set_changed();
         }   
 
-        private void set_rcp_info()
+        private int set_rcp_info()
         {
             int iRet;
             TRCP_INFO rcp_info = new TRCP_INFO();
@@ -262,7 +266,7 @@ namespace CalvoNor
             if (id == "" || id == "RCP_")
             {
                 MessageBox.Show("RCPIDを設定してください。");
-                return;
+                return -1;
             }
 
             name = edtName.Text.Trim();
@@ -288,7 +292,7 @@ namespace CalvoNor
                 if (val[i] == "")
                 {
                     MessageBox.Show("ﾊﾟﾗﾒｰﾀ値が設定されていません。 " + (i + 1).ToString() +"番目");
-                    return;
+                    return -1;
                 }
                 n++;
             }
@@ -303,7 +307,7 @@ namespace CalvoNor
                 if (iRet < 0)
                 {
                     MessageBox.Show("Parameterの設定に失敗しました。 PARA " + (i + 1).ToString() + "番目");
-                    return;
+                    return -1;
                 }
             }
 
@@ -312,6 +316,7 @@ namespace CalvoNor
             {
                 MessageBox.Show("RCP情報の設定に失敗しました。");
             }
+            return iRet;
         }
 
         private int ck_prop()

@@ -862,6 +862,7 @@ namespace CalvoNor
             disp_vid_list() ;               // 名前一覧を表示
 
             dgvSelVid[1,0].Selected = true ;
+            row_sel_vid = 0 ;               // 選択ＩＤも先頭行にする
             // vid is taken from the first listed variable.
             vid = Convert.ToUInt32( dgvSelVid[1,0].Value.ToString() ) ;
         }

@@ -1,0 +1,96 @@
+using System;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Xunit;
+
+namespace CalvoNor.Tests
+{
+    public class ce_test
+    {
+        // What the library holds for an event: "name rpid,rpid,... flag=N", or null.
+        static string stored(uint ceid)
+        {
+            TCE_INFO info = new TCE_INFO();
+            if (prilavel_api.GemGetCeInfo(0, ceid, ref info) < 0) return null;
+            int[] rpid = new int[info.rp_count];
+            if (info.rp_count > 0) Marshal.Copy(info.rpid, rpid, 0, info.rp_count);
+            string s = class_lib.get_ptr_str(info.name) + " " + string.Join(",", rpid) + " flag=" + info.flag;
+            prilavel_lib.PrilavelFreeTCE_INFO(ref info);
+            return s;
+        }
+
+        static void link(formCE f, string rpid, string button, int rpt_row)
+        {
+            DataGridView pick = gui.grid(f, "dgvSelRpid");
+            gui.cell_click(pick, gui.row_of(pick, rpid));
+            gui.cell_click(gui.grid(f, "dgvRpt"), rpt_row);
+            gui.click(f, button);
+        }
+
+        [Fact]
+        public void event_links_reports_and_is_saved_edited_deleted_and_restored()
+        {
+            gui.run(() =>
+            {
+                gui.report(801, "RP_CE1");
+                gui.report(802, "RP_CE2");
+                formCE f = gui.open<formCE>("btnCE");
+                DataGridView rpt = gui.grid(f, "dgvRpt");
+                DataGridView list = gui.grid(f, "dgvList");
+
+                gui.click(f, "btnNew");
+                gui.text(f, "edtID", "51");
+                gui.text(f, "edtName", "CE_A");
+                link(f, "802", "btnReplace", 0);
+                link(f, "801", "btnRpIns", 0);
+                link(f, "802", "btnReplace", 2);
+                Assert.Equal(new[] { "801 RP_CE1", "802 RP_CE2", "802 RP_CE2", " " }, gui.rows(rpt, 4));
+                gui.cell_click(rpt, 1);
+                gui.click(f, "btnRpDel");
+                Assert.Equal(new[] { "801 RP_CE1", "802 RP_CE2", " " }, gui.rows(rpt, 3));
+
+                Assert.Empty(gui.click(f, "btnOK"));
+                Assert.Equal("CE_A 801,802 flag=0", stored(51));
+                int row = gui.row_of(list, "51");
+                Assert.Equal("CE_A", list[2, row].Value);
+
+                gui.click(f, "btnReset");
+                gui.cell_double_click(list, row);
+                Assert.Equal("51", gui.ctl<TextBox>(f, "edtID").Text);
+                Assert.Equal(new[] { "801 RP_CE1", "802 RP_CE2", " " }, gui.rows(rpt, 3));
+
+                gui.click(f, "btnDel");
+                Assert.Equal("***", list[2, row].Value);
+                Assert.EndsWith("flag=1", stored(51));
+                gui.click(f, "btnRestore");
+                Assert.Equal("CE_A", list[2, row].Value);
+                Assert.EndsWith("flag=0", stored(51));
+
+                gui.click(f, "btnRefresh");
+                Assert.Equal(row, gui.row_of(list, "51"));
+                gui.click(f, "btnCancel");
+                Assert.DoesNotContain(f, gui.forms());
+            });
+        }
+
+        [Fact]
+        public void event_refusals_store_nothing()
+        {
+            gui.run(() =>
+            {
+                gui.report(801, "RP_CE1");
+                formCE f = gui.open<formCE>("btnCE");
+
+                gui.text(f, "edtID", "0");
+                Assert.Equal(new[] { "レポートIDの値を 0 以外の値にしてください。" }, gui.click(f, "btnOK"));
+                Assert.Null(stored(0));
+
+                gui.text(f, "edtID", "52");
+                gui.text(f, "edtName", "");
+                Assert.Equal(new[] { "レポートIDまたはレポート名が設定されていません。" }, gui.click(f, "btnOK"));
+                Assert.Null(stored(52));
+            });
+        }
+    }
+}
