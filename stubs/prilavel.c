@@ -17,8 +17,9 @@ typedef struct { int count; int *id_list; char **name_list; } TBIN_DLIST;
 typedef struct { char *ppara; } TFPP_PARA;
 typedef struct { char *ccode; int ppara_count; TFPP_PARA **ppara_list; } TFPP_CCODE;
 typedef struct { char *ppid; char *name; char *mdln; char *softrev; int ccode_count; TFPP_CCODE **ccode_list; int flag; } TFPP_INFO;
-typedef struct { unsigned int ceid; char *name; int rp_count; unsigned int *rpid; char **rpname; int flag; } TCE_INFO;
-typedef struct { unsigned int rpid; char *name; int v_count; unsigned int *vid; char **vname; int flag; } TRP_INFO;
+typedef struct { unsigned int id; char *name; int count; unsigned int *ids; char **names; int flag; } ID_LINK;
+typedef ID_LINK TCE_INFO;
+typedef ID_LINK TRP_INFO;
 typedef struct { char *rcpparnm; char *rcpparval; } TRCP_PARA;
 typedef struct { char *rcpspec; char *name; char *rcpbody; int para_count; TRCP_PARA **para_list; int flag; } TRCP_INFO;
 typedef struct { char *trid; char *name; char *dsper; int totsmp; int repgsz; int svid_count; int *svid_list; int flag; } TTRACE_INFO;
@@ -340,118 +341,74 @@ int GemSetRcpInfo(int eqid, TRCP_INFO *info)
     return 0;
 }
 
-/* ---- Report ---- */
+/* ---- Report and collection event ---- */
 
-static void copy_rp(TRP_INFO *dst, const TRP_INFO *src)
+/* A report { rpid, name, v_count, vid, vname, flag } and an event { ceid, name, rp_count, rpid,
+   rpname, flag } have one layout: an ID, a name and the IDs and names that it links. */
+static void copy_link(ID_LINK *dst, const ID_LINK *src)
 {
     *dst = *src;
     dst->name = dup_str(src->name);
-    dst->vid = dup_mem(src->vid, src->v_count * sizeof(unsigned int));
-    dst->vname = dup_strs(src->vname, src->v_count);
+    dst->ids = dup_mem(src->ids, src->count * sizeof(unsigned int));
+    dst->names = dup_strs(src->names, src->count);
 }
 
-void PrilavelFreeTRP_INFO(TRP_INFO *info)
+static void free_link(void *item)
 {
+    ID_LINK *info = item;
     free(info->name);
-    free(info->vid);
-    free_strs(info->vname, info->v_count);
+    free(info->ids);
+    free_strs(info->names, info->count);
     memset(info, 0, sizeof *info);
 }
 
-static void free_rp(void *item) { PrilavelFreeTRP_INFO(item); }
-
-int GemGetRpList(int eqid, TBIN_DLIST **list)
+static int get_link(TABLE *t, unsigned int id, ID_LINK *info)
 {
-    return bin_list(&rp_table, offsetof(TRP_INFO, flag), list);
-}
-
-int GemGetRpInfo(int eqid, unsigned int rpid, TRP_INFO *info)
-{
-    int n = find_bin(&rp_table, rpid);
+    int n = find_bin(t, id);
     memset(info, 0, sizeof *info);
     if (n < 0) return -1;
-    copy_rp(info, rp_table.item[n]);
+    copy_link(info, t->item[n]);
     return 0;
 }
 
-int GemSetRpInfo(int eqid, TRP_INFO *info)
+static int set_link(TABLE *t, ID_LINK *info)
 {
-    TRP_INFO *item = malloc(sizeof *item);
-    copy_rp(item, info);
-    store(&rp_table, find_bin(&rp_table, info->rpid), item, free_rp);
+    ID_LINK *item = malloc(sizeof *item);
+    copy_link(item, info);
+    store(t, find_bin(t, info->id), item, free_link);
     return 0;
 }
 
-int GemGetRpAllVid(int eqid, int rpid, int *vid_list)
+/* Writes the linked IDs into id_list and returns their count; -1 for an unknown ID. */
+static int all_ids(TABLE *t, int id, int *id_list)
 {
-    TRP_INFO *rp;
-    int n = find_bin(&rp_table, (unsigned int)rpid);
+    ID_LINK *info;
+    int n = find_bin(t, (unsigned int)id);
     if (n < 0) return -1;
-    rp = rp_table.item[n];
-    if (rp->v_count > 0) memcpy(vid_list, rp->vid, rp->v_count * sizeof(int));
-    return rp->v_count;
+    info = t->item[n];
+    if (info->count > 0) memcpy(id_list, info->ids, info->count * sizeof(int));
+    return info->count;
 }
+
+void PrilavelFreeTRP_INFO(TRP_INFO *info) { free_link(info); }
+void PrilavelFreeTCE_INFO(TCE_INFO *info) { free_link(info); }
+int GemGetRpList(int eqid, TBIN_DLIST **list) { return bin_list(&rp_table, offsetof(ID_LINK, flag), list); }
+int GemGetCeList(int eqid, TBIN_DLIST **list) { return bin_list(&ce_table, offsetof(ID_LINK, flag), list); }
+int GemGetRpInfo(int eqid, unsigned int rpid, TRP_INFO *info) { return get_link(&rp_table, rpid, info); }
+int GemGetCeInfo(int eqid, unsigned int ceid, TCE_INFO *info) { return get_link(&ce_table, ceid, info); }
+int GemSetRpInfo(int eqid, TRP_INFO *info) { return set_link(&rp_table, info); }
+int GemSetCeInfo(int eqid, TCE_INFO *info) { return set_link(&ce_table, info); }
+int GemGetRpAllVid(int eqid, int rpid, int *vid_list) { return all_ids(&rp_table, rpid, vid_list); }
+int GemGetCeAllRpid(int eqid, int ceid, int *rpid_list) { return all_ids(&ce_table, ceid, rpid_list); }
 
 int GemGetRpName(int eqid, unsigned int rpid, char *name)
 {
-    TRP_INFO *rp;
+    ID_LINK *rp;
     int n = find_bin(&rp_table, rpid);
     if (n < 0) return -1;
     rp = rp_table.item[n];
     strcpy(name, rp->name ? rp->name : "");
     return (int)strlen(name);
-}
-
-/* ---- Collection event ---- */
-
-static void copy_ce(TCE_INFO *dst, const TCE_INFO *src)
-{
-    *dst = *src;
-    dst->name = dup_str(src->name);
-    dst->rpid = dup_mem(src->rpid, src->rp_count * sizeof(unsigned int));
-    dst->rpname = dup_strs(src->rpname, src->rp_count);
-}
-
-void PrilavelFreeTCE_INFO(TCE_INFO *info)
-{
-    free(info->name);
-    free(info->rpid);
-    free_strs(info->rpname, info->rp_count);
-    memset(info, 0, sizeof *info);
-}
-
-static void free_ce(void *item) { PrilavelFreeTCE_INFO(item); }
-
-int GemGetCeList(int eqid, TBIN_DLIST **list)
-{
-    return bin_list(&ce_table, offsetof(TCE_INFO, flag), list);
-}
-
-int GemGetCeInfo(int eqid, unsigned int ceid, TCE_INFO *info)
-{
-    int n = find_bin(&ce_table, ceid);
-    memset(info, 0, sizeof *info);
-    if (n < 0) return -1;
-    copy_ce(info, ce_table.item[n]);
-    return 0;
-}
-
-int GemSetCeInfo(int eqid, TCE_INFO *info)
-{
-    TCE_INFO *item = malloc(sizeof *item);
-    copy_ce(item, info);
-    store(&ce_table, find_bin(&ce_table, info->ceid), item, free_ce);
-    return 0;
-}
-
-int GemGetCeAllRpid(int eqid, int ceid, int *rpid_list)
-{
-    TCE_INFO *ce;
-    int n = find_bin(&ce_table, (unsigned int)ceid);
-    if (n < 0) return -1;
-    ce = ce_table.item[n];
-    if (ce->rp_count > 0) memcpy(rpid_list, ce->rpid, ce->rp_count * sizeof(int));
-    return ce->rp_count;
 }
 
 /* ---- Trace ---- */

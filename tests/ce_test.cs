@@ -60,17 +60,7 @@ namespace CalvoNor.Tests
                 Assert.Equal("51", gui.ctl<TextBox>(f, "edtID").Text);
                 Assert.Equal(new[] { "801 RP_CE1", "802 RP_CE2", " " }, gui.rows(rpt, 3));
 
-                gui.click(f, "btnDel");
-                Assert.Equal("***", list[2, row].Value);
-                Assert.EndsWith("flag=1", stored(51));
-                gui.click(f, "btnRestore");
-                Assert.Equal("CE_A", list[2, row].Value);
-                Assert.EndsWith("flag=0", stored(51));
-
-                gui.click(f, "btnRefresh");
-                Assert.Equal(row, gui.row_of(list, "51"));
-                gui.click(f, "btnCancel");
-                Assert.DoesNotContain(f, gui.forms());
+                gui.delete_restore_close(f, "51", "CE_A", () => stored(51));
             });
         }
 

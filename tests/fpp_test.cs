@@ -60,20 +60,7 @@ namespace CalvoNor.Tests
                                      " pparam-1-4 ", "ccode-2 C2", " pparam-2-1 P21", " pparam-2-2 " },
                              Enumerable.Range(0, 10).Select(i => def[1, i].Value + " " + def[2, i].Value));
 
-                gui.cell_click(list, row);
-                gui.click(f, "btnDel");
-                Assert.Equal("***", list[2, row].Value);
-                Assert.EndsWith("flag=1", stored("FPP_A01"));
-
-                gui.click(f, "btnRestore");
-                Assert.Equal("FPP_A01", list[2, row].Value);
-                Assert.EndsWith("flag=0", stored("FPP_A01"));
-
-                gui.click(f, "btnRefresh");
-                Assert.Equal(row, gui.row_of(list, "FPP_A01"));
-
-                gui.click(f, "btnCancel");
-                Assert.DoesNotContain(f, gui.forms());
+                gui.delete_restore_close(f, "FPP_A01", "FPP_A01", () => stored("FPP_A01"));
             });
         }
 

@@ -8,6 +8,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
 namespace CalvoNor.Tests
 {
@@ -121,6 +122,27 @@ namespace CalvoNor.Tests
                 act();
             }
             return texts;
+        }
+
+        // 削除 answered Yes marks the row "***" and the stored flag 1, 復活 shows the name again with
+        // flag 0, 更新 keeps the ID on its row, and 閉じる closes the editor.
+        public static void delete_restore_close(Form f, string id, string name, Func<string> stored)
+        {
+            DataGridView list = grid(f, "dgvList");
+            int row = row_of(list, id);
+            cell_click(list, row);
+            click(f, "btnDel");
+            Assert.Equal("***", list[2, row].Value);
+            Assert.EndsWith("flag=1", stored());
+
+            click(f, "btnRestore");
+            Assert.Equal(name, list[2, row].Value);
+            Assert.EndsWith("flag=0", stored());
+
+            click(f, "btnRefresh");
+            Assert.Equal(row, row_of(list, id));
+            click(f, "btnCancel");
+            Assert.DoesNotContain(f, forms());
         }
 
         // The grid row whose column 1 holds id, or -1.

@@ -53,19 +53,7 @@ namespace CalvoNor.Tests
                 Assert.Equal(new[] { "rcpbody BODY-1", "ParaName-1 TEMP", " ParaVal-1 350", "ParaName-2 TIME", " ParaVal-2 90", "ParaName-3 " },
                              Enumerable.Range(0, 6).Select(i => def[1, i].Value + " " + def[2, i].Value));
 
-                gui.click(f, "btnDel");
-                Assert.Equal("***", list[2, row].Value);
-                Assert.EndsWith("flag=1", stored("RCP_A01"));
-
-                gui.click(f, "btnRestore");
-                Assert.Equal("RCP_A01", list[2, row].Value);
-                Assert.EndsWith("flag=0", stored("RCP_A01"));
-
-                gui.click(f, "btnRefresh");
-                Assert.Equal(row, gui.row_of(list, "RCP_A01"));
-
-                gui.click(f, "btnCancel");
-                Assert.DoesNotContain(f, gui.forms());
+                gui.delete_restore_close(f, "RCP_A01", "RCP_A01", () => stored("RCP_A01"));
             });
         }
 

@@ -68,17 +68,7 @@ namespace CalvoNor.Tests
                 Assert.Equal("101", gui.ctl<TextBox>(f, "edtID").Text);
                 Assert.Equal(new[] { "1002 MaxSpoolTransmit", "3001 LotID", "2003 ProcessState", " " }, gui.rows(vars, 4));
 
-                gui.click(f, "btnDel");
-                Assert.Equal("***", list[2, row].Value);
-                Assert.EndsWith("flag=1", stored(101));
-                gui.click(f, "btnRestore");
-                Assert.Equal("RP_A", list[2, row].Value);
-                Assert.EndsWith("flag=0", stored(101));
-
-                gui.click(f, "btnRefresh");
-                Assert.Equal(row, gui.row_of(list, "101"));
-                gui.click(f, "btnCancel");
-                Assert.DoesNotContain(f, gui.forms());
+                gui.delete_restore_close(f, "101", "RP_A", () => stored(101));
             });
         }
 

@@ -68,17 +68,7 @@ namespace CalvoNor.Tests
                              new[] { "edtID", "edtName", "edtDsper", "edtTotSmp", "edtRepgsz" }.Select(n => gui.ctl<TextBox>(f, n).Text));
                 Assert.Equal(new[] { "2001 Clock", "2005 ChamberTemperature", " " }, gui.rows(vars, 3));
 
-                gui.click(f, "btnDel");
-                Assert.Equal("***", list[2, row].Value);
-                Assert.EndsWith("flag=1", stored("TR_A"));
-                gui.click(f, "btnRestore");
-                Assert.Equal("温度", list[2, row].Value);
-                Assert.EndsWith("flag=0", stored("TR_A"));
-
-                gui.click(f, "btnRefresh");
-                Assert.Equal(row, gui.row_of(list, "TR_A"));
-                gui.click(f, "btnCancel");
-                Assert.DoesNotContain(f, gui.forms());
+                gui.delete_restore_close(f, "TR_A", "温度", () => stored("TR_A"));
             });
         }
 
