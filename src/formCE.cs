@@ -215,6 +215,7 @@ private void btnNew_Click(object sender, EventArgs e)
 private void reset_all()
 {
 	init_dgvRpt();
+	L_rpid_count = 0;
 
 	edtID.Text = "1";
 	edtName.Text = "CE_";

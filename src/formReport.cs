@@ -533,6 +533,7 @@ namespace CalvoNor
         private void reset_all()
         {
             init_dgvVar() ;
+            L_vid_count = 0 ;
             edtID.Text = "1" ;
             edtName.Text = "RP_" ;
         }

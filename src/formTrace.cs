@@ -215,6 +215,7 @@ namespace CalvoNor
             edtRepgsz.Text = "";
 
             init_dgvVar();
+            L_vid_count = 0;
         }
 
         /// <summary>

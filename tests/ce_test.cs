@@ -55,6 +55,15 @@ namespace CalvoNor.Tests
                 int row = gui.row_of(list, "51");
                 Assert.Equal("CE_A", list[2, row].Value);
 
+                // 新規 starts the next event with no links: only its own pick is stored.
+                gui.click(f, "btnNew");
+                gui.text(f, "edtID", "53");
+                gui.text(f, "edtName", "CE_B");
+                link(f, "801", "btnReplace", 0);
+                Assert.Empty(gui.click(f, "btnOK"));
+                Assert.Equal("CE_B 801 flag=0", stored(53));
+                Assert.Equal("CE_A 801,802 flag=0", stored(51));
+
                 gui.click(f, "btnReset");
                 gui.cell_double_click(list, row);
                 Assert.Equal("51", gui.ctl<TextBox>(f, "edtID").Text);

@@ -62,6 +62,15 @@ namespace CalvoNor.Tests
                 int row = gui.row_of(list, "101");
                 Assert.Equal("RP_A", list[2, row].Value);
 
+                // 新規 starts the next report with no links: only its own pick is stored.
+                gui.click(f, "btnNew");
+                gui.text(f, "edtID", "103");
+                gui.text(f, "edtName", "RP_B");
+                link(f, 0, "btnReplace", 0);
+                Assert.Empty(gui.click(f, "btnOK"));
+                Assert.Equal("RP_B 1001 flag=0", stored(103));
+                Assert.Equal("RP_A 1002,3001,2003 flag=0", stored(101));
+
                 gui.click(f, "btnReset");
                 Assert.Equal(" ", gui.rows(vars, 1)[0]);
                 gui.cell_double_click(list, row);

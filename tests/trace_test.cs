@@ -62,6 +62,14 @@ namespace CalvoNor.Tests
                 int row = gui.row_of(list, "TR_A");
                 Assert.Equal("温度", list[2, row].Value);
 
+                // 新規 starts the next trace with no SVIDs: only its own pick is stored.
+                gui.click(f, "btnNew");
+                fill(f, "TR_C", "500", "5", "1");
+                link(f, 1, "btnReplace", 0);
+                Assert.Empty(gui.click(f, "btnOK"));
+                Assert.Equal("TR_C 00000500 5 1 2002 flag=0", stored("TR_C"));
+                Assert.Equal("温度 00000500 10 2 2001,2005 flag=0", stored("TR_A"));
+
                 gui.click(f, "btnReset");
                 gui.cell_double_click(list, row);
                 Assert.Equal(new[] { "TR_A", "温度", "00000500", "10", "2" },
