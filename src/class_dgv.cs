@@ -23,9 +23,13 @@ namespace CalvoNor
             dgv.DefaultCellStyle.Padding = new Padding(0, -2, 0, -2);
         }
 
-        // セルの文字列を得る ( 空のセルは空白 )
+        // セルの文字列を得る ( 空のセル、表にない行は空白 )
         public static string get_dgv_cell_str(DataGridView dgv, int col, int row)
         {
+            if (row < 0 || row >= dgv.RowCount)
+            {
+                return "";
+            }
             object value = dgv[col, row].Value;
             if (value == null)
             {

@@ -76,8 +76,9 @@ private void resize_list()
 	name_list = new string[current_row_size];
 	ROW_MAX = current_row_size;
 
-	L_rpid_list = new int[current_row_size];
-	L_rpname_list = new string[current_row_size];
+	// The linked reports being edited are kept.
+	Array.Resize(ref L_rpid_list, current_row_size);
+	Array.Resize(ref L_rpname_list, current_row_size);
 
 	p_list = new IntPtr[current_row_size];
 }
@@ -459,14 +460,15 @@ private void btnOK_Click(object sender, EventArgs e)
 		return;
 	}
 
-	ce_info.name = Marshal.StringToCoTaskMemAnsi(name);
-	ce_info.ceid = Convert.ToUInt32(va_ceid);
+	// Text that is not a whole number within uint range gives 0, and is refused as 0.
+	uint.TryParse(va_ceid, out ce_info.ceid);
 
 	if (ce_info.ceid == 0)
 	{
 		MessageBox.Show("レポートIDの値を 0 以外の値にしてください。");
 		return;
 	}
+	ce_info.name = Marshal.StringToCoTaskMemAnsi(name);
 
 	// get report data_list
 	report_count = 0;
@@ -498,18 +500,25 @@ private void btnOK_Click(object sender, EventArgs e)
 		IntPtr[] list = new IntPtr[report_count];
 		for (i = 0; i < report_count; i++)
 		{
-			// Each name is copied to unmanaged memory. free_ce_info reads these pointers back
-			// through rpname and frees each one.
+			// Each name is copied to unmanaged memory, and so is this array of their pointers.
+			// free_ce_info reads these pointers back through rpname and frees each one.
 			list[i] = Marshal.StringToCoTaskMemAnsi(report_name_list[i]);
 		}
-		ce_info.rpname = prilavel_lib.PrilavelGetPtr(ref list[0]);
+		ce_info.rpname = Marshal.AllocCoTaskMem(report_count * IntPtr.Size);
+		Marshal.Copy(list, 0, ce_info.rpname, report_count);
 	}
 
 	// set
-	prilavel_api.GemSetCeInfo(0, ref ce_info);
+	int rc = prilavel_api.GemSetCeInfo(0, ref ce_info);
 
 	// DataGrid を書き換える
 	free_ce_info();
+	if (rc < 0)
+	{
+		MessageBox.Show("イベント情報の設定に失敗しました。");
+		class_lib.err_beep();
+		return;
+	}
 	class_dgv.put_bin_id_list(dgvList,ref row_list, edtID.Text.Trim(), edtName.Text.Trim(),
 		ref id_count, id_list, name_list);
 
@@ -541,6 +550,7 @@ private void free_ce_info()
 		{
 			Marshal.FreeCoTaskMem(list[i]);
 		}
+		Marshal.FreeCoTaskMem(ce_info.rpname);
 		ce_info.rpname = (IntPtr)0;
 	}
 }
@@ -560,12 +570,14 @@ private void dgvList_CellClick(object sender, DataGridViewCellEventArgs e)
 {
 
 	// The clicked row is stored so that the edit and delete buttons act on it.
+	if (e.RowIndex < 0)	return;
 	row_list = e.RowIndex;
 }
 
 private void dgvList_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 {
 
+	if (e.RowIndex < 0)	return;
 	row_list = e.RowIndex;
 	btnEdit_Click(sender, e);
 }
@@ -573,17 +585,20 @@ private void dgvList_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 private void dgvRpt_CellClick(object sender, DataGridViewCellEventArgs e)
 {
 
+	if (e.RowIndex < 0)	return;
 	row_L_rpid = e.RowIndex;
 }
 
 private void dgvRpt_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 {
 
+	if (e.RowIndex < 0)	return;
 	row_L_rpid = e.RowIndex;
 }
 
 private void dgvSelRpid_CellClick(object sender, DataGridViewCellEventArgs e)
 {
+	if (e.RowIndex < 0)	return;
 	row_sel_vid = e.RowIndex;
 }
 
@@ -636,7 +651,7 @@ private void btnReplace_Click(object sender, EventArgs e)
 	if (get_dgv_rpid() < 0)	return;
 
 	// 置き換え
-	if (class_dgv.get_dgv_cell_str(dgvRpt, 1, row_L_rpid) == "")	L_rpid_count++;
+	if (class_dgv.get_dgv_cell_str(dgvRpt, 1, row_L_rpid) == "")	row_L_rpid = L_rpid_count++;
 
 	L_rpid_list[row_L_rpid] = rrpid;
 	L_rpname_list[row_L_rpid] = rrp_name;
@@ -672,6 +687,7 @@ private void btnRpIns_Click(object sender, EventArgs e)
 			L_rpname_list[i] = L_rpname_list[i - 1];
 		}
 	}
+	else	row_L_rpid = L_rpid_count;
 
 	L_rpid_list[row_L_rpid] = rrpid;
 	L_rpname_list[row_L_rpid] = rrp_name;
@@ -776,6 +792,7 @@ private void disp_rp_list()
 	disp_rpid_list();
 
 	// 初期選択
+	if (rpid_count == 0)	return;
 	dgvSelRpid[1, 0].Selected = true;
 	// The first row is selected at startup, and its ID is read from the grid cell.
 	vid = Convert.ToUInt32(dgvSelRpid[1, 0].Value.ToString());

@@ -68,11 +68,13 @@ namespace CalvoNor
 
         private void dgvList_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             row_list = e.RowIndex;
         }
 
         private void dgvList_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             row_list = e.RowIndex;
 
             btnEdit_Click(sender, e);
@@ -330,6 +332,7 @@ namespace CalvoNor
 
             //ﾒﾓﾘ確保
             prilavel_lib.PrilavelInitFppInfo(ref fpp_info, s_id, mdln, softrev, ccode_count);
+            fpp_info.name = Marshal.StringToCoTaskMemAnsi(s_name);     //品種名
 
             for (int i = 0; i < ccode_count; i++)
             {
@@ -371,6 +374,9 @@ namespace CalvoNor
             // Nothing is stored before this call. An earlier failure returns with a message, and
             // the stored entry keeps its previous contents.
             rsl = prilavel_api.GemSetFppInfo(0, ref fpp_info);
+            Marshal.FreeCoTaskMem(fpp_info.name);
+            fpp_info.name = IntPtr.Zero;
+            prilavel_lib.PrilavelFreeTFPP_INFO(ref fpp_info);
             if (rsl < 0)
             {
                 MessageBox.Show("FPP情報の設定に失敗しました。");

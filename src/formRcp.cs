@@ -65,11 +65,13 @@ namespace CalvoNor
         {
             // row_list stays 0 until a cell is clicked, so Edit and Delete act on the first row by
             // default.
+            if (e.RowIndex < 0) return;
             row_list = e.RowIndex;
         }
 
         private void dgvList_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             row_list = e.RowIndex;
             btnEdit_Click(sender, e); //edit
         }
@@ -300,6 +302,7 @@ namespace CalvoNor
             // The library record is built only after every row has been checked, so a rejected
             // value never leaves a partially filled record.
             iRet = prilavel_lib.PrilavelInitRcpInfo(ref rcp_info, id, body, n);
+            rcp_info.name = Marshal.StringToCoTaskMemAnsi(name);
 
             for (int i = 0; i < n; i++)
             {
@@ -312,6 +315,9 @@ namespace CalvoNor
             }
 
             iRet = prilavel_api.GemSetRcpInfo(0, ref rcp_info);
+            Marshal.FreeCoTaskMem(rcp_info.name);
+            rcp_info.name = IntPtr.Zero;
+            prilavel_lib.PrilavelFreeTRCP_INFO(ref rcp_info);
             if (iRet < 0)
             {
                 MessageBox.Show("RCP情報の設定に失敗しました。");

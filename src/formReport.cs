@@ -36,8 +36,8 @@ namespace CalvoNor
             name_list      = new string[current_row_size] ;
             ROW_MAX    = current_row_size ;
 
-            L_vid_list     = new int[current_row_size] ;
-            L_vname_list   = new string[current_row_size];
+            Array.Resize( ref L_vid_list , current_row_size ) ;
+            Array.Resize( ref L_vname_list , current_row_size ) ;
             p_list         = new IntPtr[current_row_size] ;
         }
 
@@ -311,9 +311,9 @@ namespace CalvoNor
             // buff初期化
             current_row_size = id_count + 256 ;
             // Every buffer gets 256 slots beyond the fetched count, so 10 reports give 266
-            // entries, and ROW_MAX, which is passed to dgv_init for both grids, becomes 266. This
-            // also reallocates L_vid_list and L_vname_list, so any linked variables being edited
-            // are discarded.
+            // entries, and ROW_MAX, which is passed to dgv_init for both grids, becomes 266.
+            // L_vid_list and L_vname_list are resized with their contents, so the linked
+            // variables being edited stay.
             resize_list() ;
 
             if( id_count > 0 )
@@ -438,15 +438,14 @@ namespace CalvoNor
                 return ;
             }
             // 変数IDを編集する
-            rp_info.name = Marshal.StringToCoTaskMemAnsi( cName ) ;       // 名称編集
-            // Convert.ToUInt32 throws on text that is not a non-negative whole number within uint
-            // range.
-            rp_info.rpid = Convert.ToUInt32( cid ) ;                      // 変数識別ID
+            // Text that is not a whole number within uint range gives 0, and is refused as 0.
+            uint.TryParse( cid , out rp_info.rpid ) ;                     // 変数識別ID
             if(rp_info.rpid == 0)
             {
                 MessageBox.Show ( "レポートIDの値を 0 以外の値にしてください。" ) ;
                 return ;
             }
+            rp_info.name = Marshal.StringToCoTaskMemAnsi( cName ) ;       // 名称編集
 
             // 変数IDの編集と入力
             var_count = 0 ;
@@ -476,17 +475,24 @@ namespace CalvoNor
                 {
                     vname_ptrs[i] = Marshal.StringToCoTaskMemAnsi( var_name_list[i] ) ;
                 }
-                // vname holds what PrilavelGetPtr returns for the first element of vname_ptrs.
-                // free_rp_info reads v_count string pointers back through it.
-                rp_info.vname = prilavel_lib.PrilavelGetPtr( ref vname_ptrs[0] ) ;
+                // vname is an unmanaged copy of vname_ptrs. free_rp_info reads v_count string
+                // pointers back through it.
+                rp_info.vname = Marshal.AllocCoTaskMem( var_count * IntPtr.Size ) ;
+                Marshal.Copy( vname_ptrs , 0 , rp_info.vname , var_count ) ;
             }
 
             // ﾚﾎﾟｰﾄIDを登録する
-            prilavel_api.GemSetRpInfo( 0 , ref rp_info ) ;
+            int iStatus = prilavel_api.GemSetRpInfo( 0 , ref rp_info ) ;
 
 
             // 一覧リストに登録した情報を表示する
             free_rp_info() ;
+            if( iStatus < 0 )
+            {
+                MessageBox.Show ( "レポート情報の設定に失敗しました。" ) ;
+                class_lib.err_beep() ;
+                return ;
+            }
             class_dgv.put_bin_id_list( dgvList , ref row_list, edtID.Text.Trim()
                                    , edtName.Text.Trim() , ref id_count, id_list , name_list ) ;
             class_lib.beep() ;
@@ -519,6 +525,7 @@ namespace CalvoNor
                 {
                     Marshal.FreeCoTaskMem( vname_ptrs[i] ) ;
                 }
+                Marshal.FreeCoTaskMem( rp_info.vname ) ;
                 rp_info.vname = IntPtr.Zero ;
             }
         }
@@ -547,13 +554,15 @@ namespace CalvoNor
         // 一覧画面をカーソル移動したときの処理
         private void dgvList_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Delete and Edit act on this row. A click on a column header reports RowIndex -1.
+            // Delete and Edit act on this row. A click on a column header (RowIndex -1) keeps the row.
+            if( e.RowIndex < 0 ) return ;
             row_list = e.RowIndex ;
         }
 
         // 一覧画面をダブルクリックしたときの処理
         private void dgvList_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if( e.RowIndex < 0 ) return ;
             row_list = e.RowIndex ;
             btnEdit_Click( sender , e ) ;       // 内容を編集画面に反映する
         }
@@ -569,12 +578,14 @@ namespace CalvoNor
         IntPtr[] p_list = new IntPtr[MAX_SIZE] ;
         private void dgvVar_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if( e.RowIndex < 0 ) return ;
             row_L_vid = e.RowIndex ;
         }
 
         // 編集対象変数IDをダブルクリックしたときの処理
         private void dgvVar_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if( e.RowIndex < 0 ) return ;
             row_L_vid = e.RowIndex ;
         }
 
@@ -583,6 +594,7 @@ namespace CalvoNor
 
         private void dgvSelVid_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if( e.RowIndex < 0 ) return ;
             row_sel_vid = e.RowIndex ;
         }
 
@@ -685,11 +697,12 @@ namespace CalvoNor
             // 選択している変数IDを取得する
             if( get_dgv_vid() < 0 )  return ;       // 選択ＩＤなし
             // An empty VID cell at the cursor means a variable is being added, so the count grows
-            // by one. For example, with 3 variables and the cursor on row 5, the entry lands at
-            // index 5 and update_vid_list moves it to index 3.
+            // by one. For example, with 3 variables and the cursor on row 5, the entry goes to
+            // index 3, after the last one.
             string stext = class_dgv.get_dgv_cell_str( dgvVar , 1 , row_L_vid ) ;
             if( stext == "" )                       // 変数件数が増える場合
             {
+                row_L_vid = L_vid_count ;
                 L_vid_count += 1 ;
             }
 
@@ -724,7 +737,7 @@ namespace CalvoNor
             // 指定位置へ変数を挿入する
             int   save_Lrow = row_L_vid ;
             // Entries are shifted only when the cursor is on a filled row. On an empty row the new
-            // variable is simply placed there and packed like an append.
+            // variable is added after the last one.
             string stext = class_dgv.get_dgv_cell_str( dgvVar , 1 , save_Lrow ) ;
             if( stext != "" )
             {
@@ -739,6 +752,10 @@ namespace CalvoNor
                     L_vid_list[i+1] =   L_vid_list[i] ;
                     L_vname_list[i+1] =   L_vname_list[i] ;
                 }
+            }
+            else
+            {
+                row_L_vid = L_vid_count ;
             }
             L_vid_list[row_L_vid] = vvid ;
             L_vname_list[row_L_vid] = vv_name ;
@@ -862,10 +879,13 @@ namespace CalvoNor
 
             disp_vid_list() ;               // 名前一覧を表示
 
-            dgvSelVid[1,0].Selected = true ;
             row_sel_vid = 0 ;               // 選択ＩＤも先頭行にする
-            // vid is taken from the first listed variable.
-            vid = Convert.ToUInt32( dgvSelVid[1,0].Value.ToString() ) ;
+            if( vid_count > 0 )
+            {
+                dgvSelVid[1,0].Selected = true ;
+                // vid is taken from the first listed variable.
+                vid = Convert.ToUInt32( dgvSelVid[1,0].Value.ToString() ) ;
+            }
         }
 
         // DataGridView初期化

@@ -292,8 +292,12 @@ namespace CalvoNor
             }
 
             // Writes to the library only after every field passes ck_prop. The list row is then
-            // added or updated from the trimmed ID and name.
-            set_tr_info();
+            // added or updated from the trimmed ID and name, unless the library refused it.
+            if (set_tr_info() < 0)
+            {
+                class_lib.err_beep();
+                return;
+            }
 
             class_dgv.put_str_id_list(dgvList, ref row_list, edtID.Text.Trim(), edtName.Text.Trim(),
                 ref id_count, id_list, name_list);
@@ -302,7 +306,7 @@ namespace CalvoNor
             f_menu.set_changed();
         }
 
-        private void set_tr_info()
+        private int set_tr_info()
         {
             TTRACE_INFO tr_info = new TTRACE_INFO();
 
@@ -327,12 +331,18 @@ namespace CalvoNor
             Marshal.Copy(L_vid_list, 0, p_vid, L_vid_count);
             tr_info.svid_list = p_vid;
 
-            prilavel_api.GemSetTrInfo(0, ref tr_info);
+            int jdg = prilavel_api.GemSetTrInfo(0, ref tr_info);
 
             Marshal.FreeCoTaskMem(tr_info.trid);
             Marshal.FreeCoTaskMem(tr_info.name);
             Marshal.FreeCoTaskMem(tr_info.dsper);
             Marshal.FreeCoTaskMem(tr_info.svid_list);
+
+            if (jdg < 0)
+            {
+                MessageBox.Show("トレース情報の設定に失敗しました。");
+            }
+            return jdg;
         }
 
         /// <summary>
@@ -356,6 +366,7 @@ namespace CalvoNor
                 edtName.Text = edtID.Text;
             }
 
+            Marshal.FreeCoTaskMem(tr_info.trid);
             tr_info.trid = Marshal.StringToCoTaskMemAnsi(edtID.Text.Trim());
 
             if (L_vid_count <= 0)
@@ -406,11 +417,13 @@ namespace CalvoNor
 
         private void dgvList_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             row_list = e.RowIndex;
         }
 
         private void dgvList_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             row_list = e.RowIndex;
             btnEdit_Click(sender, e);
         }
@@ -418,11 +431,13 @@ namespace CalvoNor
 
         private void dgvVid_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             row_L_vid = e.RowIndex;
         }
 
         private void dgvVid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             row_L_vid = e.RowIndex;
         }
 
@@ -528,9 +543,12 @@ namespace CalvoNor
             do_disp_svid_list();
 
             // Sets the initially selected SVID from the first row of the selection grid.
-            dgvSelVid[1, 0].Selected = true;
-            vid = System.Convert.ToUInt32(
-                dgvSelVid[1, 0].Value.ToString());
+            if (vid_count > 0)
+            {
+                dgvSelVid[1, 0].Selected = true;
+                vid = System.Convert.ToUInt32(
+                    dgvSelVid[1, 0].Value.ToString());
+            }
         }
 
         private int setup_svid_list()
@@ -662,6 +680,7 @@ namespace CalvoNor
 
         private void dgvSelVid_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             row_sel_vid = e.RowIndex;
         }
 
@@ -712,8 +731,9 @@ namespace CalvoNor
         }
 
         /// <summary>
-        /// Overwriting an empty row adds a new entry, so the count grows. Overwriting a filled row
-        /// keeps it. Afterwards the selection moves one row down, ready for the next pick.
+        /// Overwriting an empty row adds a new entry after the last one, so the count grows.
+        /// Overwriting a filled row keeps it. Afterwards the selection moves one row down, ready
+        /// for the next pick.
         /// </summary>
         private void btnReplace_Click(object sender, EventArgs e)
         {
@@ -721,6 +741,7 @@ namespace CalvoNor
 
             if (dgvVar[1, row_L_vid].Value.ToString() == "")
             {
+                row_L_vid = L_vid_count;
                 L_vid_count++;
             }
 
@@ -747,7 +768,8 @@ namespace CalvoNor
 
             // On a filled row, entries from start_row to the end move up one slot. The loop runs
             // from the end downward so no entry is overwritten before it is moved, e.g. [a,b,c]
-            // with an insert at 1 gives [a,new,b,c]. On an empty row nothing shifts.
+            // with an insert at 1 gives [a,new,b,c]. On an empty row nothing shifts, and the new
+            // entry goes after the last one.
             if (dgvVar[1, start_row].Value.ToString() != "")
             {
                 row_L_vid = start_row;
@@ -757,6 +779,10 @@ namespace CalvoNor
                     L_vid_list[i + 1] = L_vid_list[i];
                     L_vname_list[i + 1] = L_vname_list[i];
                 }
+            }
+            else
+            {
+                row_L_vid = L_vid_count;
             }
             L_vid_list[row_L_vid] = vvid;
             L_vname_list[row_L_vid] = vv_name;

@@ -10,7 +10,6 @@ namespace CalvoNor
 
         [DllImport("prilavel.dll")] public static extern int PrilavelBeep(int count, int time);
         [DllImport("prilavel.dll")] public static extern void PrilavelFreeMem(IntPtr ptr);
-        [DllImport("prilavel.dll")] public static extern IntPtr PrilavelGetPtr(ref IntPtr ptr);
         [DllImport("prilavel.dll")] public static extern void PrilavelFreeTTEXT_DLIST(IntPtr list);
         [DllImport("prilavel.dll")] public static extern void PrilavelFreeTBIN_DLIST(IntPtr list);
         [DllImport("prilavel.dll")] public static extern void PrilavelFreeTFPP_INFO(ref TFPP_INFO info);

@@ -185,7 +185,6 @@ int PrilavelInitFppInfo(TFPP_INFO *info, const char *ppid, const char *mdln, con
 {
     memset(info, 0, sizeof *info);
     info->ppid = dup_str(ppid);
-    info->name = dup_str(ppid);
     info->mdln = dup_str(mdln);
     info->softrev = dup_str(softrev);
     if (ccode_count > 0) {
@@ -295,7 +294,6 @@ int PrilavelInitRcpInfo(TRCP_INFO *info, const char *rcpspec, const char *rcpbod
 {
     memset(info, 0, sizeof *info);
     info->rcpspec = dup_str(rcpspec);
-    info->name = dup_str(rcpspec);
     info->rcpbody = dup_str(rcpbody);
     if (para_count > 0) {
         info->para_count = para_count;
@@ -535,11 +533,6 @@ void PrilavelFreeTBIN_DLIST(TBIN_DLIST *list)
 void PrilavelFreeMem(void *ptr)
 {
     free(ptr);
-}
-
-void *PrilavelGetPtr(void *ptr)
-{
-    return ptr;
 }
 
 /* Stands in for the equipment's buzzer: no sound. */

@@ -60,7 +60,8 @@ namespace CalvoNor.Tests
                                      " pparam-1-4 ", "ccode-2 C2", " pparam-2-1 P21", " pparam-2-2 " },
                              Enumerable.Range(0, 10).Select(i => def[1, i].Value + " " + def[2, i].Value));
 
-                gui.delete_restore_close(f, "FPP_A01", "FPP_A01", () => stored("FPP_A01"));
+                // 復活 lists the name that the library stored with the FPP.
+                gui.delete_restore_close(f, "FPP_A01", "品種A", () => stored("FPP_A01"));
             });
         }
 

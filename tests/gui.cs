@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -102,6 +103,15 @@ namespace CalvoNor.Tests
         public static List<string> cell_double_click(DataGridView g, int row)
         {
             return cell_click(g, row, "OnCellDoubleClick");
+        }
+
+        // A click on a column header: .NET raises the grid's CellClick or CellDoubleClick with row
+        // -1 for it, Mono raises neither, so the handlers are called here as .NET would.
+        public static void header_click(DataGridView g, string handler = "CellClickEvent")
+        {
+            object key = typeof(DataGridView).GetField(handler, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            EventHandlerList events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g);
+            events[key].DynamicInvoke(g, new DataGridViewCellEventArgs(1, -1));
         }
 
         static List<string> answering(DialogResult answer, Action act)

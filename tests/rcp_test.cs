@@ -35,6 +35,7 @@ namespace CalvoNor.Tests
 
                 gui.click(f, "btnNew");
                 gui.text(f, "edtID", "RCP_A01");
+                gui.text(f, "edtName", "レシピA");
                 def[2, 0].Value = "BODY-1";
                 def[2, 1].Value = "TEMP";
                 def[2, 2].Value = "350";
@@ -43,7 +44,7 @@ namespace CalvoNor.Tests
                 Assert.Empty(gui.click(f, "btnOK"));
                 Assert.Equal("BODY-1 TEMP=350 TIME=90 flag=0", stored("RCP_A01"));
                 int row = gui.row_of(list, "RCP_A01");
-                Assert.Equal("RCP_A01", list[2, row].Value);
+                Assert.Equal("レシピA", list[2, row].Value);
 
                 gui.click(f, "btnReset");
                 Assert.Equal("", class_dgv.get_dgv_cell_str(def, 2, 0));
@@ -53,7 +54,8 @@ namespace CalvoNor.Tests
                 Assert.Equal(new[] { "rcpbody BODY-1", "ParaName-1 TEMP", " ParaVal-1 350", "ParaName-2 TIME", " ParaVal-2 90", "ParaName-3 " },
                              Enumerable.Range(0, 6).Select(i => def[1, i].Value + " " + def[2, i].Value));
 
-                gui.delete_restore_close(f, "RCP_A01", "RCP_A01", () => stored("RCP_A01"));
+                // 復活 lists the name that the library stored with the recipe.
+                gui.delete_restore_close(f, "RCP_A01", "レシピA", () => stored("RCP_A01"));
             });
         }
 

@@ -62,13 +62,15 @@ namespace CalvoNor.Tests
                 int row = gui.row_of(list, "101");
                 Assert.Equal("RP_A", list[2, row].Value);
 
-                // 新規 starts the next report with no links: only its own pick is stored.
+                // 新規 starts the next report with no links: only its own picks are stored, and one
+                // put on a row below the last goes after it.
                 gui.click(f, "btnNew");
                 gui.text(f, "edtID", "103");
                 gui.text(f, "edtName", "RP_B");
                 link(f, 0, "btnReplace", 0);
+                link(f, 1, "btnReplace", 3);
                 Assert.Empty(gui.click(f, "btnOK"));
-                Assert.Equal("RP_B 1001 flag=0", stored(103));
+                Assert.Equal("RP_B 1001,1002 flag=0", stored(103));
                 Assert.Equal("RP_A 1002,3001,2003 flag=0", stored(101));
 
                 gui.click(f, "btnReset");
@@ -76,6 +78,11 @@ namespace CalvoNor.Tests
                 gui.cell_double_click(list, row);
                 Assert.Equal("101", gui.ctl<TextBox>(f, "edtID").Text);
                 Assert.Equal(new[] { "1002 MaxSpoolTransmit", "3001 LotID", "2003 ProcessState", " " }, gui.rows(vars, 4));
+
+                // 更新 keeps the variables being edited.
+                gui.click(f, "btnRefresh");
+                link(f, 0, "btnReplace", 3);
+                Assert.Equal(new[] { "1002 MaxSpoolTransmit", "3001 LotID", "2003 ProcessState", "1001 EstablishCommTimeout" }, gui.rows(vars, 4));
 
                 gui.delete_restore_close(f, "101", "RP_A", () => stored(101));
             });
@@ -91,6 +98,8 @@ namespace CalvoNor.Tests
                 gui.text(f, "edtID", "0");
                 Assert.Equal(new[] { "レポートIDの値を 0 以外の値にしてください。" }, gui.click(f, "btnOK"));
                 Assert.Null(stored(0));
+                gui.text(f, "edtID", "1a");
+                Assert.Equal(new[] { "レポートIDの値を 0 以外の値にしてください。" }, gui.click(f, "btnOK"));
 
                 gui.text(f, "edtID", "102");
                 gui.text(f, "edtName", "");

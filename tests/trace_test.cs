@@ -62,12 +62,14 @@ namespace CalvoNor.Tests
                 int row = gui.row_of(list, "TR_A");
                 Assert.Equal("温度", list[2, row].Value);
 
-                // 新規 starts the next trace with no SVIDs: only its own pick is stored.
+                // 新規 starts the next trace with no SVIDs: only its own picks are stored, and one
+                // put on a row below the last goes after it.
                 gui.click(f, "btnNew");
                 fill(f, "TR_C", "500", "5", "1");
                 link(f, 1, "btnReplace", 0);
+                link(f, 0, "btnReplace", 3);
                 Assert.Empty(gui.click(f, "btnOK"));
-                Assert.Equal("TR_C 00000500 5 1 2002 flag=0", stored("TR_C"));
+                Assert.Equal("TR_C 00000500 5 1 2002,2001 flag=0", stored("TR_C"));
                 Assert.Equal("温度 00000500 10 2 2001,2005 flag=0", stored("TR_A"));
 
                 gui.click(f, "btnReset");
@@ -94,6 +96,9 @@ namespace CalvoNor.Tests
 
                 link(f, 0, "btnReplace", 0);
                 gui.cell_click(gui.grid(f, "dgvSelVid"), 20);
+                // A click on a column header keeps the rows chosen before.
+                gui.header_click(gui.grid(f, "dgvSelVid"));
+                gui.header_click(gui.grid(f, "dgvList"), "CellDoubleClickEvent");
                 Assert.Equal(new[] { "変数が選択されていません。" }, gui.click(f, "btnReplace"));
 
                 fill(f, "TR_B", "5s", "10", "2");
